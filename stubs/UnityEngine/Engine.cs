@@ -1,0 +1,288 @@
+// Stand-in for the Unity engine's scene objects and frame loop: not the engine, only what the
+// game's scripts, the example and the tests call. Engine is the stand-in's own: the host runs
+// frames with it, and what a player would see or hear change is printed through Engine.Print.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Engine
+    {
+        public static Action<string> Print = Console.WriteLine;
+
+        internal static readonly List<GameObject> objects = new List<GameObject> ();
+        internal static bool running;
+
+        const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>
+        /// Runs one frame: Awake for components whose object is active for the first time, then Start
+        /// before their first Update, Update and LateUpdate, and the audio for the frame's length.
+        /// </summary>
+        public static void RunFrame(float seconds)
+        {
+            running = true;
+            Time.unscaledDeltaTime = seconds;
+            Time.deltaTime = seconds * Time.timeScale;
+            Each ("Awake", b => !b.awoken, b => b.awoken = true);
+            Each ("Start", b => b.awoken && !b.started, b => b.started = true);
+            Each ("Update", b => b.started, b => { });
+            Each ("LateUpdate", b => b.started, b => { });
+            foreach (GameObject obj in objects.ToArray ())
+            {
+                AudioSource source = obj.GetComponent<AudioSource> ();
+                if (source)
+                {
+                    source.Advance (seconds);
+                }
+            }
+        }
+
+        static void Each(string message, Func<MonoBehaviour, bool> due, Action<MonoBehaviour> mark)
+        {
+            foreach (GameObject obj in objects.ToArray ())
+            {
+                foreach (MonoBehaviour behaviour in obj.GetComponents<MonoBehaviour> ())
+                {
+                    if (behaviour && obj.activeInHierarchy && due (behaviour))
+                    {
+                        mark (behaviour);
+                        MethodInfo method = behaviour.GetType ().GetMethod (message, Flags, null, Type.EmptyTypes, null);
+                        if (method != null)
+                        {
+                            Invoke (method, behaviour, null);
+                        }
+                    }
+                }
+            }
+        }
+
+        internal static void Invoke(MethodInfo method, object target, object[] args)
+        {
+            try
+            {
+                method.Invoke (target, args);
+            } catch (TargetInvocationException e)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
+            }
+        }
+
+        /// <summary>
+        /// Unloads the scene and starts the application anew: the scripts' static fields, time,
+        /// volume and the quit flag are reset, and PlayerPrefs are read again from their file.
+        /// </summary>
+        public static void Reset()
+        {
+            objects.Clear ();
+            running = false;
+            foreach (Type type in typeof(Engine).Assembly.GetTypes ())
+            {
+                if (type.IsSubclassOf (typeof(MonoBehaviour)))
+                {
+                    foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    {
+                        field.SetValue (null, null);
+                    }
+                }
+            }
+            Time.timeScale = 1f;
+            AudioListener.volume = 1f;
+            Application.hasQuit = false;
+            Application.authorizationRefused = false;
+            PlayerPrefs.Reload ();
+        }
+
+        internal static object Send(Component component, string methodName, object value)
+        {
+            MethodInfo method = component.GetType ().GetMethod (methodName, Flags);
+            if (method != null)
+            {
+                Invoke (method, component, method.GetParameters ().Length == 0 ? null : new[] { value });
+            }
+            return method;
+        }
+    }
+
+    public class Object
+    {
+        public string name;
+        internal bool destroyed;
+
+        internal virtual bool alive
+        {
+            get { return !destroyed; }
+        }
+
+        public static implicit operator bool(Object obj)
+        {
+            return obj != null && obj.alive;
+        }
+
+        public static void Destroy(Object obj)
+        {
+            if (obj is GameObject && obj.alive && Engine.running)
+            {
+                Engine.Print ("removed: " + obj.name);
+            }
+            obj.destroyed = true;
+        }
+    }
+
+    public class GameObject : Object
+    {
+        readonly List<Component> components = new List<Component> ();
+        bool active = true;
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            AddComponent<Transform> ();
+            Engine.objects.Add (this);
+        }
+
+        public Transform transform
+        {
+            get { return GetComponent<Transform> (); }
+        }
+
+        public bool activeSelf
+        {
+            get { return active; }
+        }
+
+        public bool activeInHierarchy
+        {
+            get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (active != value && Engine.running)
+            {
+                Engine.Print ((value ? "shown: " : "hidden: ") + name);
+            }
+            active = value;
+        }
+
+        /// <summary>
+        /// Adds the component and the ones that its RequireComponent attributes name.
+        /// </summary>
+        public T AddComponent<T>() where T : Component
+        {
+            return (T)AddComponent (typeof(T));
+        }
+
+        Component AddComponent(Type type)
+        {
+            foreach (RequireComponent required in type.GetCustomAttributes (typeof(RequireComponent), true))
+            {
+                if (components.Find (c => required.type.IsInstanceOfType (c)) == null)
+                {
+                    AddComponent (required.type);
+                }
+            }
+            Component component = (Component)Activator.CreateInstance (type);
+            component.gameObject = this;
+            components.Add (component);
+            return component;
+        }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return (T)components.Find (c => c is T && c);
+        }
+
+        public T[] GetComponents<T>() where T : Component
+        {
+            return components.FindAll (c => c is T && c).ConvertAll (c => (T)c).ToArray ();
+        }
+
+        /// <summary>
+        /// Calls the method of that name, public or not, on every component that has one.
+        /// </summary>
+        public void SendMessage(string methodName, object value = null)
+        {
+            bool received = false;
+            foreach (Component component in GetComponents<Component> ())
+            {
+                received |= Engine.Send (component, methodName, value) != null;
+            }
+            if (!received)
+            {
+                Engine.Print ("SendMessage " + methodName + " has no receiver!");
+            }
+        }
+
+        /// <summary>
+        /// The first object of that name that is active in the scene, or null.
+        /// </summary>
+        public static GameObject Find(string name)
+        {
+            return Engine.objects.Find (o => o && o.activeInHierarchy && o.name == name);
+        }
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+
+        internal override bool alive
+        {
+            get { return !destroyed && gameObject.alive; }
+        }
+
+        public Transform transform
+        {
+            get { return gameObject.transform; }
+        }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return gameObject.GetComponent<T> ();
+        }
+    }
+
+    public class MonoBehaviour : Component
+    {
+        internal bool awoken;
+        internal bool started;
+    }
+
+    public class Transform : Component
+    {
+        public Vector3 position;
+        public Quaternion rotation = Quaternion.identity;
+        public Transform parent;
+
+        /// <summary>
+        /// Turns the rotation so that forward points at the target.
+        /// </summary>
+        public void LookAt(Transform target)
+        {
+            rotation = Quaternion.LookRotation (target.position - position);
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public class HideInInspector : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public class SerializeField : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class RequireComponent : Attribute
+    {
+        public readonly Type type;
+
+        public RequireComponent(Type type)
+        {
+            this.type = type;
+        }
+    }
+}
