@@ -94,15 +94,15 @@ public class MusicPlayer : MonoBehaviour
 
     private void NormalPlay()
     {
-        lastTrackID++;
-        // Wraps to 0 when the index reaches Length. For example, with 3 tracks it goes 2 to 0.
-        if (lastTrackID == playlist.Length)
-        {
-            lastTrackID = 0;
-        }
         if (!audioSource.isPlaying)
         {
             PlayNewTrack (lastTrackID);
+            lastTrackID++;
+            // Wraps to 0 when the index reaches Length. For example, with 3 tracks it goes 2 to 0.
+            if (lastTrackID == playlist.Length)
+            {
+                lastTrackID = 0;
+            }
         }
     }
 
