@@ -5,7 +5,7 @@ using GoogleMobileAds.Common;
 /// <summary>
 /// Loads the normal banner at start and keeps an interstitial loaded for ShowInterstitialBanner.
 /// </summary>
-public class AdMob : MonoBehaviour 
+public class AdMob : MonoBehaviour
 {
     public static AdMob Instance;
 

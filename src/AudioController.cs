@@ -5,7 +5,7 @@ using UnityEngine;
 /// is already playing.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
-public class AudioController : MonoBehaviour 
+public class AudioController : MonoBehaviour
 {
     public static AudioController Instance;
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Shows a random picture of the chosen type on the result screen. GameController.SetResultSprites
 /// sets sprites.
 /// </summary>
-public class ResultChooser : MonoBehaviour 
+public class ResultChooser : MonoBehaviour
 {
     public static ResultChooser Instance;
 

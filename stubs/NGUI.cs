@@ -9,14 +9,7 @@ public class UI2DSprite : MonoBehaviour
     public Sprite sprite2D
     {
         get { return shown; }
-        set
-        {
-            if (shown != value && Engine.running)
-            {
-                Engine.Print (gameObject.name + " shows " + value.name);
-            }
-            shown = value;
-        }
+        set { Engine.Change (ref shown, value, gameObject.name + " shows " + value.name); }
     }
 }
 

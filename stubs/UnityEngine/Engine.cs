@@ -94,6 +94,18 @@ namespace UnityEngine
             PlayerPrefs.Reload ();
         }
 
+        /// <summary>
+        /// Sets the field and prints the line when the value changes while the scene runs.
+        /// </summary>
+        internal static void Change<T>(ref T field, T value, string line)
+        {
+            if (!Equals (field, value) && running)
+            {
+                Print (line);
+            }
+            field = value;
+        }
+
         internal static object Send(Component component, string methodName, object value)
         {
             MethodInfo method = component.GetType ().GetMethod (methodName, Flags);
@@ -159,11 +171,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (active != value && Engine.running)
-            {
-                Engine.Print ((value ? "shown: " : "hidden: ") + name);
-            }
-            active = value;
+            Engine.Change (ref active, value, (value ? "shown: " : "hidden: ") + name);
         }
 
         /// <summary>

@@ -85,7 +85,6 @@ namespace UnityEngine
 
     public struct Color32
     {
-        public byte r, g, b, a;
     }
 
     public static class Random

@@ -29,14 +29,7 @@ namespace UnityEngine
         public static float volume
         {
             get { return level; }
-            set
-            {
-                if (level != value && Engine.running)
-                {
-                    Engine.Print ("volume: " + value);
-                }
-                level = value;
-            }
+            set { Engine.Change (ref level, value, "volume: " + value); }
         }
     }
 
@@ -60,14 +53,7 @@ namespace UnityEngine
         public bool mute
         {
             get { return muted; }
-            set
-            {
-                if (muted != value)
-                {
-                    Engine.Print ((value ? "muted: " : "unmuted: ") + gameObject.name);
-                }
-                muted = value;
-            }
+            set { Engine.Change (ref muted, value, (value ? "muted: " : "unmuted: ") + gameObject.name); }
         }
 
         public void Play()

@@ -9,8 +9,7 @@ namespace UnityEngine
 {
     public enum UserAuthorization
     {
-        WebCam = 1,
-        Microphone = 2
+        WebCam = 1
     }
 
     public static class Application
@@ -54,14 +53,7 @@ namespace UnityEngine
         public static float timeScale
         {
             get { return scale; }
-            set
-            {
-                if (scale != value && Engine.running)
-                {
-                    Engine.Print ("time scale: " + value);
-                }
-                scale = value;
-            }
+            set { Engine.Change (ref scale, value, "time scale: " + value); }
         }
     }
 
