@@ -71,7 +71,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Unloads the scene and starts the application anew: the scripts' static fields, time,
-        /// volume and the quit flag are reset, and PlayerPrefs are read again from their file.
+        /// volume, screen sleep and the quit flag are reset, and PlayerPrefs are read again from their
+        /// file.
         /// </summary>
         public static void Reset()
         {
@@ -89,6 +90,7 @@ namespace UnityEngine
             }
             Time.timeScale = 1f;
             AudioListener.volume = 1f;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
             Application.hasQuit = false;
             Application.authorizationRefused = false;
             PlayerPrefs.Reload ();
@@ -106,14 +108,14 @@ namespace UnityEngine
             field = value;
         }
 
-        internal static object Send(Component component, string methodName, object value)
+        internal static bool Send(Component component, string methodName, object value)
         {
             MethodInfo method = component.GetType ().GetMethod (methodName, Flags);
             if (method != null)
             {
                 Invoke (method, component, method.GetParameters ().Length == 0 ? null : new[] { value });
             }
-            return method;
+            return method != null;
         }
     }
 
@@ -215,7 +217,7 @@ namespace UnityEngine
             bool received = false;
             foreach (Component component in GetComponents<Component> ())
             {
-                received |= Engine.Send (component, methodName, value) != null;
+                received |= Engine.Send (component, methodName, value);
             }
             if (!received)
             {

@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public static bool HasUserAuthorization(UserAuthorization mode)
         {
-            return authorized && !authorizationRefused;
+            return authorized;
         }
 
         public static void OpenURL(string url)
