@@ -167,6 +167,7 @@ public class Menu : MonoBehaviour
 
     public void CloseGameMenu()
     {
+        state = MenuState.Game;
         Time.timeScale = 1f;
         gameMenu.SetActive (false);
         gameMenuButton.SetActive (true);

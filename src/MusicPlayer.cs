@@ -36,6 +36,7 @@ public class MusicPlayer : MonoBehaviour
             } else
             {
                 Instance = this;
+                DontDestroyOnLoad (gameObject);
             }
         } else
         {
@@ -83,12 +84,12 @@ public class MusicPlayer : MonoBehaviour
         if (randomTrackID == lastTrackID)
         {
             randomTrackID = Random.Range (0, playlist.Length);
-            lastTrackID = randomTrackID;
         }
 
         if (!audioSource.isPlaying)
         {
             PlayNewTrack (randomTrackID);
+            lastTrackID = randomTrackID;
         }
     }
 

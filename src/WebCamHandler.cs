@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -32,9 +33,9 @@ public class WebCamHandler : MonoBehaviour
     }
 
     // Use this for initialization
-    void Start () 
+    IEnumerator Start () 
     {
-        Application.RequestUserAuthorization (UserAuthorization.WebCam);
+        yield return Application.RequestUserAuthorization (UserAuthorization.WebCam);
 
         // devices[0] is used, so at least one camera must be present. Width, height and 24 fps are
         // requests that the device may not match exactly.
@@ -62,11 +63,11 @@ public class WebCamHandler : MonoBehaviour
 
     /// <summary>
     /// The isPlaying checks keep Play and Stop from being called twice. wct is created only in
-    /// Start, after permission is granted.
+    /// Start, after permission is granted, so without it they do nothing.
     /// </summary>
     public void StartWebCam()
     {
-        if (!wct.isPlaying)
+        if (wct != null && !wct.isPlaying)
         {
             wct.Play ();
         }
@@ -74,7 +75,7 @@ public class WebCamHandler : MonoBehaviour
 
     public void StopWebCam()
     {
-        if (wct.isPlaying)
+        if (wct != null && wct.isPlaying)
         {
             wct.Stop ();
         }

@@ -119,8 +119,9 @@ public class GameTests
     public void CameraFeedNeedsPermission()
     {
         Start (o => Application.authorizationRefused = true, "Menu");
-        Type ("Select LoadLevel");
+        Type ("Select LoadLevel", "WebCam StopWebCam", "WebCam StartWebCam");
         Assert.Null (GameObject.Find ("WebCam").GetComponent<Renderer> ().material.mainTexture);
+        Assert.DoesNotContain (printed, l => l.StartsWith ("camera feed"));
     }
 
     [Fact]
@@ -199,11 +200,12 @@ public class GameTests
     public void PauseStopsTimeAndCloseUndoesIt()
     {
         Start ();
-        Type ("Menu ShowGameMenu");
+        Type ("Select LoadLevel", "Menu ShowGameMenu");
         Assert.Equal (0f, Time.timeScale);
         Assert.Equal ("GameMenu", Shown (Menu.Instance.gameMenu, Menu.Instance.gameMenuButton));
         Type ("Menu CloseGameMenu");
         Assert.Equal (1f, Time.timeScale);
+        Assert.Equal (1f, AudioListener.volume);
         Assert.Equal ("GameMenuButton", Shown (Menu.Instance.gameMenu, Menu.Instance.gameMenuButton));
     }
 
@@ -231,10 +233,13 @@ public class GameTests
     }
 
     [Fact]
-    public void NormalPlayPlaysThePlaylistInOrder()
+    public void NormalPlayPlaysThePlaylistInOrderAcrossASceneLoad()
     {
         Start ();
-        Type ("wait 10");
+        Type ("wait 4");
+        Engine.UnloadScene ();
+        Scene.Build ();
+        Type ("wait 6");
         Assert.Equal (new[] { "track1", "track2", "track3", "track1" }, printed.Where (l => l.StartsWith ("sound plays")).Select (l => l.Substring (13)));
     }
 

@@ -2,6 +2,7 @@
 // game's scripts, the example and the tests call. Engine is the stand-in's own: the host runs
 // frames with it, and what a player would see or hear change is printed through Engine.Print.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -12,13 +13,15 @@ namespace UnityEngine
         public static Action<string> Print = Console.WriteLine;
 
         internal static readonly List<GameObject> objects = new List<GameObject> ();
+        static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>> ();
         internal static bool running;
 
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>
         /// Runs one frame: Awake for components whose object is active for the first time, then Start
-        /// before their first Update, Update and LateUpdate, and the audio for the frame's length.
+        /// before their first Update, Update, the coroutines whose AsyncOperation is done, LateUpdate,
+        /// and the audio for the frame's length. A Start that returns IEnumerator runs as a coroutine.
         /// </summary>
         public static void RunFrame(float seconds)
         {
@@ -28,6 +31,15 @@ namespace UnityEngine
             Each ("Awake", b => !b.awoken, b => b.awoken = true);
             Each ("Start", b => b.awoken && !b.started, b => b.started = true);
             Each ("Update", b => b.started, b => { });
+            Application.Answer ();
+            foreach (KeyValuePair<MonoBehaviour, IEnumerator> coroutine in coroutines.ToArray ())
+            {
+                AsyncOperation waited = coroutine.Value.Current as AsyncOperation;
+                if (waited == null || waited.isDone)
+                {
+                    Resume (coroutine.Key, coroutine.Value);
+                }
+            }
             Each ("LateUpdate", b => b.started, b => { });
             foreach (GameObject obj in objects.ToArray ())
             {
@@ -51,32 +63,46 @@ namespace UnityEngine
                         MethodInfo method = behaviour.GetType ().GetMethod (message, Flags, null, Type.EmptyTypes, null);
                         if (method != null)
                         {
-                            Invoke (method, behaviour, null);
+                            Resume (behaviour, Invoke (method, behaviour, null) as IEnumerator);
                         }
                     }
                 }
             }
         }
 
-        internal static void Invoke(MethodInfo method, object target, object[] args)
+        /// <summary>
+        /// Runs the coroutine to its next yield while its object is active, and keeps it until it ends.
+        /// </summary>
+        static void Resume(MonoBehaviour behaviour, IEnumerator coroutine)
+        {
+            coroutines.RemoveAll (c => c.Value == coroutine);
+            if (coroutine != null && behaviour && behaviour.gameObject.activeInHierarchy && coroutine.MoveNext ())
+            {
+                coroutines.Add (new KeyValuePair<MonoBehaviour, IEnumerator> (behaviour, coroutine));
+            }
+        }
+
+        internal static object Invoke(MethodInfo method, object target, object[] args)
         {
             try
             {
-                method.Invoke (target, args);
+                return method.Invoke (target, args);
             } catch (TargetInvocationException e)
             {
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
+                return null;
             }
         }
 
         /// <summary>
         /// Unloads the scene and starts the application anew: the scripts' static fields, time,
-        /// volume, screen sleep and the quit flag are reset, and PlayerPrefs are read again from their
-        /// file.
+        /// volume, screen sleep, the camera permission and the quit flag are reset, and PlayerPrefs
+        /// are read again from their file.
         /// </summary>
         public static void Reset()
         {
             objects.Clear ();
+            coroutines.Clear ();
             running = false;
             foreach (Type type in typeof(Engine).Assembly.GetTypes ())
             {
@@ -93,7 +119,20 @@ namespace UnityEngine
             Screen.sleepTimeout = SleepTimeout.SystemSetting;
             Application.hasQuit = false;
             Application.authorizationRefused = false;
+            Application.authorized = false;
             PlayerPrefs.Reload ();
+        }
+
+        /// <summary>
+        /// Unloads the scene before the host builds the next one: every object that DontDestroyOnLoad
+        /// did not keep is destroyed.
+        /// </summary>
+        public static void UnloadScene()
+        {
+            foreach (GameObject obj in objects.FindAll (o => !o.kept))
+            {
+                obj.destroyed = true;
+            }
         }
 
         /// <summary>
@@ -142,12 +181,18 @@ namespace UnityEngine
             }
             obj.destroyed = true;
         }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            ((GameObject)target).kept = true;
+        }
     }
 
     public class GameObject : Object
     {
         readonly List<Component> components = new List<Component> ();
         bool active = true;
+        internal bool kept;
 
         public GameObject(string name)
         {

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Application, Time, Screen and PlayerPrefs: only the members that the game's
 // scripts call, and a few of the stand-in's own for the host (loadedLevelName is set by it,
-// authorizationRefused refuses the camera, hasQuit tells that the game quit).
+// authorizationRefused refuses the camera, hasQuit tells that the game quit). The player answers
+// the camera prompt in the frame in which it is asked, after Update.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,11 +19,23 @@ namespace UnityEngine
         public static bool authorizationRefused;
         public static bool hasQuit;
 
-        static bool authorized;
+        internal static bool authorized;
+        static AsyncOperation request;
 
-        public static void RequestUserAuthorization(UserAuthorization mode)
+        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode)
         {
-            authorized = !authorizationRefused;
+            request = new AsyncOperation ();
+            return request;
+        }
+
+        internal static void Answer()
+        {
+            if (request != null)
+            {
+                authorized = !authorizationRefused;
+                request.isDone = true;
+                request = null;
+            }
         }
 
         public static bool HasUserAuthorization(UserAuthorization mode)
@@ -40,6 +53,11 @@ namespace UnityEngine
             hasQuit = true;
             Engine.Print ("application quits");
         }
+    }
+
+    public class AsyncOperation
+    {
+        public bool isDone { get; internal set; }
     }
 
     public static class Time
