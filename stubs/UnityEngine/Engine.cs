@@ -32,12 +32,13 @@ namespace UnityEngine
             Each ("Start", b => b.awoken && !b.started, b => b.started = true);
             Each ("Update", b => b.started, b => { });
             Application.Answer ();
+            // A coroutine goes on while its object is active, and ends at its last yield.
             foreach (KeyValuePair<MonoBehaviour, IEnumerator> coroutine in coroutines.ToArray ())
             {
                 AsyncOperation waited = coroutine.Value.Current as AsyncOperation;
-                if (waited == null || waited.isDone)
+                if (!coroutine.Key || !coroutine.Key.gameObject.activeInHierarchy || (waited == null || waited.isDone) && !coroutine.Value.MoveNext ())
                 {
-                    Resume (coroutine.Key, coroutine.Value);
+                    coroutines.Remove (coroutine);
                 }
             }
             Each ("LateUpdate", b => b.started, b => { });
@@ -63,22 +64,14 @@ namespace UnityEngine
                         MethodInfo method = behaviour.GetType ().GetMethod (message, Flags, null, Type.EmptyTypes, null);
                         if (method != null)
                         {
-                            Resume (behaviour, Invoke (method, behaviour, null) as IEnumerator);
+                            IEnumerator coroutine = Invoke (method, behaviour, null) as IEnumerator;
+                            if (coroutine != null && coroutine.MoveNext ())
+                            {
+                                coroutines.Add (new KeyValuePair<MonoBehaviour, IEnumerator> (behaviour, coroutine));
+                            }
                         }
                     }
                 }
-            }
-        }
-
-        /// <summary>
-        /// Runs the coroutine to its next yield while its object is active, and keeps it until it ends.
-        /// </summary>
-        static void Resume(MonoBehaviour behaviour, IEnumerator coroutine)
-        {
-            coroutines.RemoveAll (c => c.Value == coroutine);
-            if (coroutine != null && behaviour && behaviour.gameObject.activeInHierarchy && coroutine.MoveNext ())
-            {
-                coroutines.Add (new KeyValuePair<MonoBehaviour, IEnumerator> (behaviour, coroutine));
             }
         }
 
