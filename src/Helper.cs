@@ -11,8 +11,8 @@ public static class Helper {
 
         var minutes = (int)seconds / 60;
 
-        var milliseconds = seconds - (int)seconds;
+        var fraction = seconds - (int)seconds;
 
-        return string.Format("{0:0}:{1:00}{2:.00}", minutes, sec, milliseconds);
+        return string.Format("{0:0}:{1:00}{2:.00}", minutes, sec, fraction);
     }
 }
